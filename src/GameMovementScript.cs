@@ -74,7 +74,7 @@ public class GameMovementScript : MonoBehaviour {
 		// code may change it during play.
 		Constants.game_speed=3f;
 		// The int overload excludes the upper bound, so num is 1 to 5.
-		int num=Random.Range(1,6);;
+		int num=Random.Range(1,6);
 		if (num == 1) {
 			InvokeRepeating ("ChangeColourRed", 0f, 1f);		
 		} else if (num == 2) {
